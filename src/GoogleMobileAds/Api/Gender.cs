@@ -1,0 +1,23 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// The gender of the user.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// Male
+        /// </summary>
+        Male,
+
+        /// <summary>
+        /// Female
+        /// </summary>
+        Female
+    }
+}
