@@ -103,8 +103,9 @@ namespace UnityEngine {
                 if (body.velocity.y * side < 0) body.velocity.y = 0;
                 return side > 0;
             }
+            // Off a side it leaves a small gap, so sliding down past the corner is no new contact.
             float dir = a.x > b.x ? 1 : -1;
-            if (ox > 0) body.transform.position += new Vector3(dir * ox, 0, 0);
+            body.transform.position += new Vector3(dir * (ox + 2 * Touch), 0, 0);
             if (body.velocity.x * dir < 0) body.velocity.x = 0;
             return false;
         }
