@@ -69,6 +69,7 @@ public class Player : MonoBehaviour {
         spawner = GameObject.Find("Spawner");
         environment = GameObject.Find("Environment");
         defaultValues = GetComponent<ValuesIndex>();
+        score = GameObject.Find("Score").GetComponent<Text>();
     }
 
     void Get_UserData() {
@@ -117,6 +118,8 @@ public class Player : MonoBehaviour {
         // Shows the dive charge. count must stay between 0 and 6 or the array index goes out of
         // range.
         pressure_.GetComponent<SpriteRenderer>().sprite = pressure[count];
+        // The distance flown is the x position, as a whole number.
+        score.text = "" + (int)transform.position.x;
 
         if (Input.GetKeyUp("r")) { 
             Debug.Log("--> Please wait: Reset values and scene");// RESET VALUES and RESET SCENE
