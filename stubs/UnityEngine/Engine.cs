@@ -28,10 +28,9 @@ namespace UnityEngine {
             Time.time = frame / 60f;
             Input.NextFrame();
             Each(script => {
-                if (script.started) return;
                 script.started = true;
                 script.Send("Start");
-            });
+            }, starting: true);
             while ((physicsSteps + 1) * 0.02 <= frame / 60.0 + 1e-9) {
                 physicsSteps++;
                 Each(script => script.Send("FixedUpdate"));
@@ -49,10 +48,11 @@ namespace UnityEngine {
             for (int i = (int)Math.Round(seconds * 60); i > 0; i--) Frame();
         }
 
-        static void Each(Action<MonoBehaviour> call) {
+        /// <summary>Calls the started scripts, or with starting, the ones not started yet.</summary>
+        static void Each(Action<MonoBehaviour> call, bool starting = false) {
             foreach (GameObject go in SceneManager.objects.ToList()) {
                 foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToList()) {
-                    if (script && go.activeInHierarchy && script.enabled) call(script);
+                    if (script && go.activeInHierarchy && script.enabled && script.started != starting) call(script);
                 }
             }
         }
