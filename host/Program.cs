@@ -64,8 +64,8 @@ static void Show(string name) {
     string shown = $"{name} at {go.transform.position}, active {go.activeInHierarchy}";
     Text text = go.GetComponent<Text>();
     if (text) shown += ", text \"" + text.text.Replace("\n", "\\n").Replace("\t", "\\t") + "\"";
-    Image image = go.GetComponent<Image>();
-    if (image) shown += ", sprite " + (image.sprite ? image.sprite.name : "none");
+    Sprite sprite = go.GetComponent<Image>()?.sprite ?? go.GetComponent<SpriteRenderer>()?.sprite;
+    if (sprite) shown += ", sprite " + sprite.name;
     Button button = go.GetComponent<Button>();
     if (button) shown += ", interactable " + button.interactable;
     Canvas canvas = go.GetComponent<Canvas>();
