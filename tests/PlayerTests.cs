@@ -29,6 +29,12 @@ public class PlayerTests : GameTest {
         Assert.Equal(hits + 1, Logged("Player hits " + name));
     }
 
+    void HitGives(string name, int money, float x, float y) {
+        Hit(name);
+        Assert.Equal(money, Player.money);
+        AssertVelocity(x, y);
+    }
+
     [Fact]
     public void ADiveWithFullChargePushesDownAndEmptiesIt() {
         Fly();
@@ -49,27 +55,15 @@ public class PlayerTests : GameTest {
     public void EachHitGivesItsMoneyBounceAndCharge() {
         Fly();
         Tap();
-        Hit("Food");
-        Assert.Equal(20, Player.money);
-        AssertVelocity(9, 10.8f);
+        HitGives("Food", 20, 9, 10.8f);
         Assert.Equal("Pressure1", Charge);
-        Hit("Foodx2");
-        Assert.Equal(80, Player.money);
-        AssertVelocity(9, 10.8f);
-        Hit("Dynamite");
-        Assert.Equal(100, Player.money);
-        AssertVelocity(14, 14.6f);
-        Hit("Balloon");
-        Assert.Equal(120, Player.money);
-        AssertVelocity(10.4f, 30.6f);
+        HitGives("Foodx2", 80, 9, 10.8f);
+        HitGives("Dynamite", 100, 14, 14.6f);
+        HitGives("Balloon", 120, 10.4f, 30.6f);
         Assert.Equal("Pressure4", Charge);
-        Hit("Pressure_");
-        Assert.Equal(140, Player.money);
-        AssertVelocity(9, 10.8f);
+        HitGives("Pressure_", 140, 9, 10.8f);
         Assert.Equal("Pressure6", Charge);
-        Hit("Floor");
-        Assert.Equal(140, Player.money);
-        AssertVelocity(4.32f, 4);
+        HitGives("Floor", 140, 4.32f, 4);
 
         // After the run the floor only makes smoke.
         Player.enabled = false;
