@@ -4,7 +4,7 @@ using Xunit;
 public class AdsTests : GameTest {
     public AdsTests() { Load(); }
 
-    static bool CoinPanelOpen => Get<AllAdsManager>("AllAdsManager").GetCoinPanel.activeSelf;
+    static bool CoinPanelOpen => Get<AllAdsManager>("AllAdsManager").GetCoinPanel.activeInHierarchy;
 
     [Fact]
     public void EachAdButtonShowsItsAdAndTheRewardedVideoOpensTheCoinPanel() {

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
     public static class Engine {
-        public const float deltaTime = 1f / 60f, fixedDeltaTime = 0.02f;
+        public const float fixedDeltaTime = 0.02f;
         static int frame, physicsSteps;
 
         class Timer {
@@ -31,7 +31,7 @@ namespace UnityEngine {
                 script.started = true;
                 script.Send("Start");
             }, starting: true);
-            while ((physicsSteps + 1) * 0.02 <= frame / 60.0 + 1e-9) {
+            while ((physicsSteps + 1) * fixedDeltaTime <= frame / 60.0 + 1e-9) {
                 physicsSteps++;
                 Each(script => script.Send("FixedUpdate"));
                 Physics2D.Step(fixedDeltaTime);

@@ -9,15 +9,14 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine {
     public class Rigidbody2D : Component {
         public Vector2 velocity;
-        public float mass = 1f, gravityScale = 1f;
         /// <summary>A kinematic body doesn't move by itself, but still meets triggers.</summary>
         public bool isKinematic;
         internal HashSet<Collider2D> contacts = new HashSet<Collider2D>();
 
-        /// <summary>As Unity's default force mode: the force acts for one physics step.</summary>
+        /// <summary>As Unity's default force mode: the force acts on a mass of 1 for one physics step.</summary>
         public void AddForce(Vector2 force) {
-            velocity.x += force.x / mass * Engine.fixedDeltaTime;
-            velocity.y += force.y / mass * Engine.fixedDeltaTime;
+            velocity.x += force.x * Engine.fixedDeltaTime;
+            velocity.y += force.y * Engine.fixedDeltaTime;
         }
     }
 
@@ -55,7 +54,7 @@ namespace UnityEngine {
             List<Rigidbody2D> bodies = All<Rigidbody2D>();
             List<Collider2D> colliders = All<Collider2D>();
             foreach (Rigidbody2D body in bodies.Where(b => !b.isKinematic)) {
-                body.velocity.y += Gravity * body.gravityScale * dt;
+                body.velocity.y += Gravity * dt;
                 body.transform.position += new Vector3(body.velocity.x * dt, body.velocity.y * dt, 0);
             }
             foreach (Rigidbody2D body in bodies) {
