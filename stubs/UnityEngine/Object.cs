@@ -21,9 +21,12 @@ namespace UnityEngine {
         public override bool Equals(object other) => base.Equals(other);
         public override int GetHashCode() => base.GetHashCode();
 
-        public static T FindObjectOfType<T>() where T : Object {
-            return SceneManager.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        /// <summary>The components of type T on the scene's active objects.</summary>
+        internal static IEnumerable<T> InScene<T>() {
+            return SceneManager.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
         }
+
+        public static T FindObjectOfType<T>() where T : Object => InScene<T>().FirstOrDefault();
 
         /// <summary>Destroys a GameObject with its children at once; its Invokes and coroutines stop.</summary>
         public static void Destroy(Object obj) {

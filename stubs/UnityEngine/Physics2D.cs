@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
     public class Rigidbody2D : Component {
@@ -44,15 +43,13 @@ namespace UnityEngine {
     public static class Physics2D {
         const float Gravity = -9.81f, Friction = 0.5f, Touch = 0.001f;
 
-        static List<T> All<T>() => SceneManager.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
-
         /// <summary>
         /// Moves the dynamic bodies, then, for each body's collider, sends the enter message for
         /// each collider that it starts to touch (solid) or overlap (trigger).
         /// </summary>
         internal static void Step(float dt) {
-            List<Rigidbody2D> bodies = All<Rigidbody2D>();
-            List<Collider2D> colliders = All<Collider2D>();
+            List<Rigidbody2D> bodies = Object.InScene<Rigidbody2D>().ToList();
+            List<Collider2D> colliders = Object.InScene<Collider2D>().ToList();
             foreach (Rigidbody2D body in bodies.Where(b => !b.isKinematic)) {
                 body.velocity.y += Gravity * dt;
                 body.transform.position += new Vector3(body.velocity.x * dt, body.velocity.y * dt, 0);
