@@ -39,6 +39,7 @@ public abstract class GameTest : IDisposable {
     protected static string Text(string name) => Get<Text>(name).text;
     protected static string Sprite(string name) => Get<Image>(name).sprite.name;
     protected static void Click(string name) { Get<Button>(name).Click(); }
+    protected static bool UnderCamera(string label) => Camera.main.transform.Cast<Transform>().Any(t => t.name == label);
 
     protected static void Tap() {
         Input.ReleaseMouseButton(0);

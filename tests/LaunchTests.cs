@@ -12,7 +12,7 @@ public class LaunchTests : GameTest {
         // StartForce 1300 for one physics step of 0.02 s.
         AssertVelocity(26, 26);
         Assert.True(Player.GetComponent<Animator>().GetBool("Fly"));
-        Assert.Contains(Camera.main.transform.Cast<Transform>(), t => t.name == "Perfect(Clone)");
+        Assert.True(UnderCamera("Perfect(Clone)"));
         Engine.Run(2f);
         Assert.Null(GameObject.Find("SpeedMeter"));
     }
@@ -22,7 +22,7 @@ public class LaunchTests : GameTest {
         Launch(perfect: false);
         Assert.Equal(Body.velocity.x, Body.velocity.y);
         Assert.InRange(Body.velocity.x, 650 * 0.02f, 866 * 0.02f);
-        Assert.DoesNotContain(Camera.main.transform.Cast<Transform>(), t => t.name == "Perfect(Clone)");
+        Assert.False(UnderCamera("Perfect(Clone)"));
     }
 
     [Fact]

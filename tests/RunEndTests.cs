@@ -1,11 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class RunEndTests : GameTest {
-    static bool RecordLabel => Camera.main.transform.Cast<Transform>().Any(t => t.name == "Record(Clone)");
-
     [Fact]
     public void ARunEndsWithTheScoreWindowAndANewRecord() {
         Load();
@@ -18,7 +15,7 @@ public class RunEndTests : GameTest {
         string score = Text("Score");
         Assert.Equal(int.Parse(score), PlayerPrefs.GetInt("Record"));
         Assert.Equal(score + " m", Text("Record"));
-        Assert.True(RecordLabel);
+        Assert.True(UnderCamera("Record(Clone)"));
         Assert.True(Get<Canvas>("ScoreWindow").enabled);
         Assert.Equal(score, Text("Distance"));
         Assert.False(Get<Button>("Resume").interactable);
@@ -34,6 +31,6 @@ public class RunEndTests : GameTest {
         EndRun();
         Assert.Equal(100000, PlayerPrefs.GetInt("Record"));
         Assert.Equal("100000 m", Text("Record"));
-        Assert.False(RecordLabel);
+        Assert.False(UnderCamera("Record(Clone)"));
     }
 }
