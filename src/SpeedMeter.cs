@@ -30,7 +30,7 @@ public class SpeedMeter : MonoBehaviour
     }
     void Update()
     {
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && active)
         {
             player.GetComponent<Player>().enabled = true;
             Invoke("Active_Instancer", 0.1f);

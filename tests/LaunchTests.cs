@@ -13,6 +13,10 @@ public class LaunchTests : GameTest {
         AssertVelocity(26, 26);
         Assert.True(Player.GetComponent<Animator>().GetBool("Fly"));
         Assert.True(UnderCamera("Perfect(Clone)"));
+        // A second tap before the meter is gone only dives: (50, -500) adds 1 to the x speed.
+        Tap();
+        Engine.Run(0.1f);
+        Assert.Equal(27, Body.velocity.x, 2);
         Engine.Run(2f);
         Assert.Null(GameObject.Find("SpeedMeter"));
     }
