@@ -73,10 +73,10 @@ public class AllAdsManager : MonoBehaviour
 
 	public void ShowRewardedVideo()
 	{
-		Singleton<AdsManager>.instance.ShowRewardedVideo(Method);
+		Singleton<AdsManager>.instance.ShowRewardedVideo(RewardedVideoFinished);
 	}
 
-	void Method(bool success)
+	void RewardedVideoFinished(bool success)
 	{
 		// Only a successful video opens the coin panel; otherwise nothing changes.
 		if (success == true)
