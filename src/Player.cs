@@ -342,25 +342,25 @@ public class Player : MonoBehaviour {
 
         GameObject.Find("PrevMoney").GetComponent<Text>().text = "" + PlayerPrefs.GetInt("AllMoney");
 
-        float Tempor = 0;
+        float stepWait = 0;
 
         // Larger totals get shorter waits, though WaitForSeconds still waits at least one frame
         // per step.
         if (money < 50) {
-            Tempor = 0.0001f;
+            stepWait = 0.0001f;
         }
         else if (money < 100) {
-            Tempor = 0.00007f;
+            stepWait = 0.00007f;
         }
         else if (money < 500) {
-            Tempor = 0.000001f;
+            stepWait = 0.000001f;
         }
         else
-            Tempor = 0.0000001f;
+            stepWait = 0.0000001f;
 
         for (int i = 0; i < money; i++) {
             money_.text = "" + i;
-            yield return new WaitForSeconds(Tempor);
+            yield return new WaitForSeconds(stepWait);
         }
         GameObject.Find("Resume").GetComponent<Button>().interactable = true;
     }
@@ -581,16 +581,15 @@ public class Player : MonoBehaviour {
         // Check again after the one-second delay, so a short stop mid-flight does not end the run.
         if (gameObject.GetComponent<Rigidbody2D>().velocity.x + gameObject.GetComponent<Rigidbody2D>().velocity.y == 0f) {
 
-            Text Score = GameObject.Find("Score").GetComponent<Text>();
             // The leading "0" makes an empty score parse as 0. Any non-digit text would make
             // int.Parse throw.
-            string textScore = "0" + Score.text;
+            string textScore = "0" + GameObject.Find("Score").GetComponent<Text>().text;
 
 
             // Only a run that is still active can set a record, so the repeated Go calls after the
             // stop do not save it again.
-            if (Record < int.Parse("" + textScore) && (enabled) ) {
-                PlayerPrefs.SetInt("Record", int.Parse("" + textScore));
+            if (Record < int.Parse(textScore) && (enabled) ) {
+                PlayerPrefs.SetInt("Record", int.Parse(textScore));
                 SetRecord();
             }
             
